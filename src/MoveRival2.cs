@@ -1,0 +1,203 @@
+using System;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+
+public class MoveRival2 : MonoBehaviour
+{
+    public Transform[] points;
+    private int destPoint = 0;
+    public NavMeshAgent agent;
+
+    public bool go;
+    Vector3 pos;
+
+    public GameObject[] wheels;
+    public GameObject[] fires;
+    public float speed;
+    private int miejsce;
+    public GameObject Menager;
+    private Menager mg;
+    public float timeB;
+    public float mc1;
+    public float mc2;
+    public float mc3;
+    public float mc4;
+    AudioSource audioo;
+    public AudioClip ac;
+    public GameObject granica;
+    public GameObject dlaEnemy;
+    public bool win;
+    public GameObject granicaDlaEnemy;
+
+    public Rigidbody rg;
+
+    public bool rotate = true;
+    float poss = 1;
+    void Start()
+    {
+
+        agent = GetComponent<NavMeshAgent>();
+        mg = Menager.GetComponent<Menager>();
+        audioo = GetComponent<AudioSource>();
+        rg = GetComponent<Rigidbody>();
+
+        speed = UnityEngine.Random.Range(1650f, 1750f);
+        agent.speed = speed * Time.deltaTime;
+        pos = transform.position;
+        go = false;
+        win = false;
+        agent.autoBraking = false;
+
+        if (go == true)
+        {
+            GotoNextPoint();
+        }
+
+        wheels = GameObject.FindGameObjectsWithTag("wheels2");
+        fires = GameObject.FindGameObjectsWithTag("fire");
+
+        foreach (GameObject go in fires)
+        {
+            go.SetActive(false);
+        }
+
+
+    }
+
+    void GotoNextPoint()
+    {
+
+        if (go == true)
+        {
+            audioo.PlayOneShot(ac);
+
+            if (points.Length == 0)
+                return;
+
+            agent.destination = points[(destPoint)].position;
+
+            destPoint = (destPoint + 1) % points.Length;
+
+
+
+            if (destPoint > 35)
+            {
+
+                destPoint = 0;
+            }
+        }
+    }
+
+
+    private void Update()
+    {
+        timeB += Time.deltaTime;
+
+
+        if (go == true)
+        {
+
+
+
+            if (!agent.pathPending && agent.remainingDistance < 0.5f)
+
+            {
+                GotoNextPoint();
+
+            }
+
+
+            if (rotate == true)
+            {
+
+                foreach (GameObject go in wheels)
+                {
+                    poss = poss + 1;
+                    go.transform.Rotate(new Vector3(poss, 0, 0));
+                }
+            }
+
+
+            if (rotate == true)
+
+            {
+                foreach (GameObject go in fires)
+                {
+
+                    go.SetActive(true);
+                }
+
+            }
+
+            else if (rotate == false)
+            {
+                foreach (GameObject go in fires)
+                {
+
+                    go.SetActive(false);
+                }
+            }
+        }
+
+
+    }
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "pkt6")
+        {
+            timeB -= 150;
+            mc1 = timeB;
+            mg.t1Yellow = mc1;
+        }
+
+        if (col.gameObject.tag == "pkt2")
+        {
+            timeB -= 150;
+            mc2 = timeB;
+            mg.t1Yellow = mc2;
+        }
+
+        if (col.gameObject.tag == "pkt3")
+        {
+
+            timeB -= 150;
+            mc3 = timeB;
+            mg.t1Yellow = mc3;
+        }
+
+        if (col.gameObject.tag == "pkt4")
+        {
+
+            timeB -= 150;
+            mc4 = timeB;
+            mg.t1Yellow = mc4;
+        }
+
+
+        if (col.gameObject.tag == "graE")
+        {
+            win = true;
+
+            speed = UnityEngine.Random.Range(1400f, 1700f);
+            agent.speed = speed * Time.deltaTime;
+        }
+
+        if (col.gameObject.tag == "lap")
+        {
+            granicaDlaEnemy.SetActive(true);
+        }
+
+        if (col.gameObject.tag == "3E")
+        {
+            if (win == true)
+            {
+                mg.yellowWin = true;
+            }
+        }
+
+
+
+    }
+
+}

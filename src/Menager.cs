@@ -583,6 +583,9 @@ public class Menager : MonoBehaviour {
 
 	void PlayerLost(){
 		//jak rywale skoncza to ty przegrales
+		if (greenWin && yellowWin && !redWin) {
+			endGame = true;
+		}
 		if (endGame) {
 			tabele.SetActive (false);
 			cameraaYellow.SetActive (false);

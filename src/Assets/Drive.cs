@@ -418,7 +418,7 @@ public class Drive : MonoBehaviour {
         if (col.gameObject.tag == "lap")
         {
 
-            if (Lap.text == "Laps:0/2") {
+            if ((mg.TwoPlayers ? Lap2 : Lap).text == "Laps:0/2") {
                 if (mg.TwoPlayers)
                 {
                     Lap2.text = "Laps:1/2";

@@ -67,7 +67,7 @@ public static class Game
             {
                 // a scene that has just loaded runs its first frame before the screen shows it
                 loaded = false;
-                Frames("1");
+                Run(1);
             }
             foreach (var text in PlayerLoop.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Text>()))
             {
@@ -95,15 +95,15 @@ public static class Game
                 Click(name);
                 break;
             case "hold":
-                var keys = words.Skip(1).SkipLast(1).Select(w => Enum.TryParse(w, true, out KeyCode key) ? key : (KeyCode?)null).ToList();
+                var keys = words.Skip(1).SkipLast(1).Select(w => Enum.GetNames<KeyCode>().FirstOrDefault(k => k.Equals(w, StringComparison.OrdinalIgnoreCase))).ToList();
                 if (keys.Contains(null))
                 {
                     Console.WriteLine("unknown key in: " + named);
                     break;
                 }
-                Input.Hold(keys.Select(k => k.Value));
+                Input.Hold(keys.Select(Enum.Parse<KeyCode>));
                 Frames(last);
-                Input.Hold(new KeyCode[0]);
+                Input.Hold(Array.Empty<KeyCode>());
                 break;
             case "wait":
                 Frames(last);
@@ -130,6 +130,8 @@ public static class Game
                 }
                 contacts.Remove(contact);
                 contact.self.SendMessage("OnCollisionExit", contact.other);
+                break;
+            case null:
                 break;
             case "gizmos":
                 PlayerLoop.objects.ToList().ForEach(o => o.SendMessage("OnDrawGizmos"));
@@ -168,6 +170,11 @@ public static class Game
             Console.WriteLine("not a number of frames: " + count);
             return;
         }
+        Run(frames);
+    }
+
+    static void Run(int frames)
+    {
         for (int i = 0; i < frames && !Application.isQuitting; i++)
         {
             foreach (var (self, other) in contacts.ToList())

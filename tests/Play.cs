@@ -36,5 +36,5 @@ public abstract class Play
     protected static string Race() => Do("click ChangeScene1", "click OnClickStart", "wait 200");
 
     // map 1, two players, to the end of the countdown
-    protected static string TwoPlayers(params string[] before) => Do(new[] { "click ChangeScene1" }.Concat(before).Concat(new[] { "click TurnOnTwoPlayers", "wait 200" }).ToArray());
+    protected static string TwoPlayers() => Do("click ChangeScene1", "click TurnOnTwoPlayers", "wait 200");
 }

@@ -224,7 +224,7 @@ public static class Game
         var audio = o.GetComponent<AudioSource>();
         if (audio != null)
         {
-            parts.Add("audio " + (audio.clip?.name ?? "none") + (audio.isPlaying ? " playing" : " stopped") + (audio.mute ? " muted" : ""));
+            parts.Add("audio " + (audio.clip?.name ?? "none") + (audio.isPlaying ? " playing" : " stopped") + (audio.mute ? " muted" : "") + (audio.oneShots > 0 ? ", one-shots " + audio.oneShots : ""));
         }
         return o.name + ": " + string.Join(", ", parts);
     }

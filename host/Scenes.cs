@@ -147,14 +147,14 @@ static class Scenes
     }
 
     // as the inspector: each public field gets the scene's object of its name (its own first), or that
-    // object's component of the field's type, else the script's own; sounds are blank clips; then the rest
+    // object's component of the field's type, else the script's own; sounds are blank clips of a second; then the rest
     static void Wire(MonoBehaviour script, params (string field, object value)[] rest)
     {
         foreach (var field in script.GetType().GetFields())
         {
             var named = PlayerLoop.objects.Where(o => o.name == field.Name).OrderBy(o => Under(o, script.gameObject) ? 0 : 1).FirstOrDefault();
             object value = field.FieldType == typeof(GameObject) ? named
-                : field.FieldType == typeof(AudioClip) ? new AudioClip { name = field.Name }
+                : field.FieldType == typeof(AudioClip) ? new AudioClip { name = field.Name, length = 1 }
                 : typeof(Component).IsAssignableFrom(field.FieldType) ? (named ?? script.gameObject).GetComponent(field.FieldType)
                 : null;
             if (value != null)

@@ -176,8 +176,8 @@ public class Menager : MonoBehaviour {
 		third.text = "XXX";
 
 		//Predkosc dla AI
-		mv1.agent.speed = mv1.speed*Time.deltaTime;
-		mv2.agent.speed = mv2.speed*Time.deltaTime;
+		mv1.agent.speed = mv1.speed*Time.fixedDeltaTime;
+		mv2.agent.speed = mv2.speed*Time.fixedDeltaTime;
 
 	}
 
@@ -547,8 +547,8 @@ public class Menager : MonoBehaviour {
 		//wyjscie z pauzy
 		else if (Input.GetKeyDown (KeyCode.Escape) && !escape) {
 			pausa.SetActive (false);
-			mv1.agent.speed = mv1.speed*Time.deltaTime;
-			mv2.agent.speed = mv2.speed*Time.deltaTime;
+			mv1.agent.speed = mv1.speed*Time.fixedDeltaTime;
+			mv2.agent.speed = mv2.speed*Time.fixedDeltaTime;
 
 			dv1.go = true;
 			dv.go = true;
@@ -567,8 +567,8 @@ public class Menager : MonoBehaviour {
 
 	public void ClickedReturn(){
 		pausa.SetActive (false);
-		mv1.agent.speed = mv1.speed*Time.deltaTime;
-		mv2.agent.speed = mv2.speed*Time.deltaTime;
+		mv1.agent.speed = mv1.speed*Time.fixedDeltaTime;
+		mv2.agent.speed = mv2.speed*Time.fixedDeltaTime;
 
 		dv1.go = true;
 		dv.go = true;
@@ -579,6 +579,9 @@ public class Menager : MonoBehaviour {
 		mv2.rotate = true;
 
 		Cursor.visible = false;
+
+		dv.rgFreeze = false;
+		dv1.rgFreeze = false;
 	}
 
 	void PlayerLost(){

@@ -50,7 +50,7 @@ public class MoveRIVAL : MonoBehaviour
         speed = UnityEngine.Random.Range(1750f, 1850f);
         go = false;
         win = false;
-        agent.speed = speed * Time.deltaTime;
+        agent.speed = speed * Time.fixedDeltaTime;
 
         agent.autoBraking = false;
 

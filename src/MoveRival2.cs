@@ -43,7 +43,7 @@ public class MoveRival2 : MonoBehaviour
         rg = GetComponent<Rigidbody>();
 
         speed = UnityEngine.Random.Range(1650f, 1750f);
-        agent.speed = speed * Time.deltaTime;
+        agent.speed = speed * Time.fixedDeltaTime;
         pos = transform.position;
         go = false;
         win = false;

@@ -42,7 +42,7 @@ public class MoveRival3 : MonoBehaviour
 
         speed = UnityEngine.Random.Range(1400f, 1600f);
         pos = transform.position;
-        agent.speed = speed * Time.deltaTime;
+        agent.speed = speed * Time.fixedDeltaTime;
 
         go = false;
         agent.autoBraking = false;

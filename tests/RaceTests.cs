@@ -32,6 +32,8 @@ public class RaceTests : Play
         var driving = Do("hold W 20");
         Assert.Contains("licznikV: 10km/h", driving);
         Assert.InRange(At("player").z, 11.9f, 12.1f);
+        // the engine's one-second sound, not one more each frame
+        Assert.Equal(1, Script<AudioSource>("player").oneShots);
         Assert.True(Shown("flame"));
         Assert.Contains("licznikV: 0km/h", Do("wait 1"));
         Assert.False(Shown("flame"));
@@ -100,6 +102,7 @@ public class RaceTests : Play
         time = Script<Text>("time").text;
         Do("wait 60");
         Assert.NotEqual(time, Script<Text>("time").text);
+        Assert.Equal(RigidbodyConstraints.None, Script<Rigidbody>("player").constraints);
     }
 
     [Fact]

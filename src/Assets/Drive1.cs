@@ -89,7 +89,7 @@ public class Drive1 : MonoBehaviour
             if (teksc >= 190) { timer += Time.deltaTime; teksc = timer + 160; }
             if (timer < 50) { transform.position += transform.forward * Time.deltaTime * timer; } else { transform.position += transform.forward * Time.deltaTime * 50; }
 
-            audioo.PlayOneShot(silnik);
+            if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
             if (teksc >= 190) { saveV = ((int)timer) + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
@@ -107,7 +107,7 @@ public class Drive1 : MonoBehaviour
             if (teksc < 160 && !wstecz) { teksc += 0.2f; wstecz = false; }
 
             transform.position += -transform.forward * Time.deltaTime * 20;
-            audioo.PlayOneShot(silnik);
+            if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
             turn = true;

@@ -1,5 +1,7 @@
 // Stand-in for Unity's components (part of the UnityEngine stand-in, see Engine.cs). No physics engine,
-// audio device or navigation mesh: they hold what the scripts set, and the agent goes straight.
+// audio device or navigation mesh: they hold what the scripts set, a clip sounds for its length (or
+// until stopped, when looped), and the agent goes straight.
+using System.Collections.Generic;
 using UnityEngine.AI;
 
 namespace UnityEngine
@@ -37,6 +39,7 @@ namespace UnityEngine
     public class AudioClip
     {
         public string name;
+        public float length;
     }
 
     public class AudioSource : Component
@@ -44,20 +47,36 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool mute;
-        public bool isPlaying { get; private set; }
+        // when the clip ends, and each one-shot that was started
+        double ends;
+        readonly List<double> shots = new List<double>();
+
+        public bool isPlaying => PlayerLoop.now < ends || oneShots > 0;
+
+        // the one-shots sounding now, over one another
+        public int oneShots
+        {
+            get
+            {
+                shots.RemoveAll(end => end <= PlayerLoop.now);
+                return shots.Count;
+            }
+        }
 
         public void Play()
         {
-            isPlaying = true;
+            ends = loop ? double.MaxValue : PlayerLoop.now + clip.length;
         }
 
         public void Stop()
         {
-            isPlaying = false;
+            ends = 0;
+            shots.Clear();
         }
 
         public void PlayOneShot(AudioClip clip)
         {
+            shots.Add(PlayerLoop.now + clip.length);
         }
     }
 

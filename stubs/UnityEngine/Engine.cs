@@ -137,7 +137,7 @@ namespace UnityEngine
         static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
         static int frames;
 
-        static double now => frames * (double)Time.deltaTime;
+        internal static double now => frames * (double)Time.deltaTime;
 
         internal static IEnumerable<GameObject> Active() => objects.Where(o => o.activeInHierarchy);
 

@@ -9,6 +9,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 50;
+        public static float fixedDeltaTime => 1f / 50;
     }
 
     // The keys that host/ holds; a key is down on the first frame that it is held.

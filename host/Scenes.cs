@@ -147,7 +147,8 @@ static class Scenes
     }
 
     // as the inspector: each public field gets the scene's object of its name (its own first), or that
-    // object's component of the field's type, else the script's own; sounds are blank clips of a second; then the rest
+    // object's component of the field's type, else the script's own; sounds are blank clips of a second;
+    // then the rest
     static void Wire(MonoBehaviour script, params (string field, object value)[] rest)
     {
         foreach (var field in script.GetType().GetFields())

@@ -2,6 +2,7 @@
 // audio device or navigation mesh: they hold what the scripts set, a clip sounds for its length (or
 // until stopped, when looped), and the agent goes straight.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.AI;
 
 namespace UnityEngine
@@ -54,14 +55,7 @@ namespace UnityEngine
         public bool isPlaying => PlayerLoop.now < ends || oneShots > 0;
 
         // the one-shots sounding now, over one another
-        public int oneShots
-        {
-            get
-            {
-                shots.RemoveAll(end => end <= PlayerLoop.now);
-                return shots.Count;
-            }
-        }
+        public int oneShots => shots.Count(end => end > PlayerLoop.now);
 
         public void Play()
         {

@@ -126,9 +126,6 @@ public class MoveRival3 : MonoBehaviour
 
         if (go == false)
         {
-            pos.x = pos.x;
-            pos.z = pos.z;
-
             transform.position = pos;
         }
 

@@ -79,7 +79,7 @@ public class Menager : MonoBehaviour {
 	public GameObject kurCamera;
 	public GameObject czarny;
 
-	AudioSource asd;
+	AudioSource muzyka;
 	public Text snd;
 	public Text snd2;
 	bool turn;
@@ -130,7 +130,7 @@ public class Menager : MonoBehaviour {
 		dv = player.GetComponent<Drive> ();
 		dv1 = carRed2.GetComponent<Drive1> ();
 		//do muzyki
-		asd = GetComponent<AudioSource> ();
+		muzyka = GetComponent<AudioSource> ();
 		po.SetActive(true);
 		po1.SetActive(false);
 		po2.SetActive(false);
@@ -702,7 +702,7 @@ public class Menager : MonoBehaviour {
 	public void TurnMusic(){
 		//wlaczenie i wylaczenie muzyki
 		if (turn) {
-			asd.mute = false;
+			muzyka.mute = false;
 			turn = false;
 			snd.text = "MUSIC:ON";
 			snd2.text = "MUSIC:ON";
@@ -712,7 +712,7 @@ public class Menager : MonoBehaviour {
 
 		else if (!turn) {
 			turn = true;
-			asd.mute = true;
+			muzyka.mute = true;
 			snd.text = "MUSIC:OFF";
 			snd2.text = "MUSIC:OFF";
 			musicOn.SetActive(false);

@@ -80,7 +80,7 @@ public class MoveRIVAL : MonoBehaviour
             if (points.Length == 0)
                 return;
 
-            agent.destination = points[(destPoint)].position;
+            agent.destination = points[destPoint].position;
 
             destPoint = (destPoint + 1) % points.Length;
 

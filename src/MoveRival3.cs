@@ -74,7 +74,7 @@ public class MoveRival3 : MonoBehaviour
             if (points.Length == 0)
                 return;
 
-            agent.destination = points[(destPoint)].position;
+            agent.destination = points[destPoint].position;
 
             destPoint = (destPoint + 1) % points.Length;
 

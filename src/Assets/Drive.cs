@@ -125,7 +125,7 @@ public class Drive : MonoBehaviour {
             WheelMove();
             turn = true;
             turn = true;
-            if (teksc != 160) { saveV = ((int)teksc); }
+            if (teksc != 160) { saveV = (int)teksc; }
 
             if (mg.TwoPlayers)
             {

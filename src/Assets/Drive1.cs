@@ -111,7 +111,7 @@ public class Drive1 : MonoBehaviour
             WheelMove();
             turn = true;
             turn = true;
-            if (teksc != 160) { saveV = ((int)teksc); }
+            if (teksc != 160) { saveV = (int)teksc; }
 
             licznikV2.text = saveV.ToString() + "km/h";
 

@@ -99,7 +99,7 @@ public class Drive : MonoBehaviour {
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
-            if (teksc >= 190) { saveV = ((int)timer) + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
+            if (teksc >= 190) { saveV = (int)timer + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
             if (mg.TwoPlayers)
             {
                 licznikV2.text = saveV.ToString() + "km/h";
@@ -123,7 +123,6 @@ public class Drive : MonoBehaviour {
             transform.position += -transform.forward * Time.deltaTime * 20;
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
-            turn = true;
             turn = true;
             if (teksc != 160) { saveV = (int)teksc; }
 

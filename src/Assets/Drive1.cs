@@ -92,7 +92,7 @@ public class Drive1 : MonoBehaviour
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
-            if (teksc >= 190) { saveV = ((int)timer) + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
+            if (teksc >= 190) { saveV = (int)timer + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
             licznikV2.text = saveV.ToString() + "km/h";
             foreach (GameObject flam in flames)
             {
@@ -109,7 +109,6 @@ public class Drive1 : MonoBehaviour
             transform.position += -transform.forward * Time.deltaTime * 20;
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
-            turn = true;
             turn = true;
             if (teksc != 160) { saveV = (int)teksc; }
 

@@ -44,7 +44,7 @@ public class Drive : MonoBehaviour {
     Menager mg;
     bool cztery;
     public bool go;
-    float teksc;
+    float predkosc;
     public GameObject granica;
     public Text Lap;
     public Text Lap2;
@@ -92,14 +92,14 @@ public class Drive : MonoBehaviour {
         {
 
 
-            if (teksc < 190) { teksc += 0.5f; } else { teksc = 190; wstecz = true; }
-            if (teksc >= 190) { timer += Time.deltaTime; teksc = timer + 160; }
+            if (predkosc < 190) { predkosc += 0.5f; } else { predkosc = 190; wstecz = true; }
+            if (predkosc >= 190) { timer += Time.deltaTime; predkosc = timer + 160; }
             if (timer < 50) { transform.position += transform.forward * Time.deltaTime * timer;  } else { transform.position += transform.forward * Time.deltaTime * 50; }
             
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
-            if (teksc >= 190) { saveV = (int)timer + 160; } else { saveV = (int)teksc; } //robi przy szybszej jezdzie
+            if (predkosc >= 190) { saveV = (int)timer + 160; } else { saveV = (int)predkosc; } //robi przy szybszej jezdzie
             if (mg.TwoPlayers)
             {
                 licznikV2.text = saveV.ToString() + "km/h";
@@ -117,14 +117,14 @@ public class Drive : MonoBehaviour {
         else if(Input.GetKey(KeyCode.S) && go && goBack && brands){
 
             timer = 30;
-            if (teksc >= 160 && wstecz) { teksc -= 0.2f; wstecz = true; }
-            if (teksc < 160 && !wstecz ) { teksc += 0.2f; wstecz = false; }
+            if (predkosc >= 160 && wstecz) { predkosc -= 0.2f; wstecz = true; }
+            if (predkosc < 160 && !wstecz ) { predkosc += 0.2f; wstecz = false; }
 
             transform.position += -transform.forward * Time.deltaTime * 20;
             if (!audioo.isPlaying) { audioo.PlayOneShot(silnik); }
             WheelMove();
             turn = true;
-            if (teksc != 160) { saveV = (int)teksc; }
+            if (predkosc != 160) { saveV = (int)predkosc; }
 
             if (mg.TwoPlayers)
             {
@@ -139,7 +139,7 @@ public class Drive : MonoBehaviour {
         else
 
         {
-            teksc = 0;
+            predkosc = 0;
             wstecz = false;
             if (mg.TwoPlayers)
             {

@@ -34,7 +34,7 @@ public class MoveRIVAL : MonoBehaviour
     public Rigidbody rg;
 
     public bool rotate=true;
-    float poss = 1;
+    float wheelRot = 1;
 
 
 
@@ -115,8 +115,8 @@ public class MoveRIVAL : MonoBehaviour
 
                 foreach (GameObject go in wheels)
                 {
-                    poss = poss + 1;
-                    go.transform.Rotate(new Vector3(poss, 0, 0));
+                    wheelRot = wheelRot + 1;
+                    go.transform.Rotate(new Vector3(wheelRot, 0, 0));
                 }
             }
 

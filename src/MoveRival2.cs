@@ -33,7 +33,7 @@ public class MoveRival2 : MonoBehaviour
     public Rigidbody rg;
 
     public bool rotate = true;
-    float poss = 1;
+    float wheelRot = 1;
     void Start()
     {
 
@@ -113,8 +113,8 @@ public class MoveRival2 : MonoBehaviour
 
                 foreach (GameObject go in wheels)
                 {
-                    poss = poss + 1;
-                    go.transform.Rotate(new Vector3(poss, 0, 0));
+                    wheelRot = wheelRot + 1;
+                    go.transform.Rotate(new Vector3(wheelRot, 0, 0));
                 }
             }
 

@@ -29,7 +29,7 @@ public class MoveRival3 : MonoBehaviour
 
 
     public bool rotate = true;
-    float poss = 1;
+    float wheelRot = 1;
 
 
 
@@ -106,8 +106,8 @@ public class MoveRival3 : MonoBehaviour
 
                 foreach (GameObject go in wheels)
                 {
-                    poss = poss + 1;
-                    go.transform.Rotate(new Vector3(poss, 0, 0));
+                    wheelRot = wheelRot + 1;
+                    go.transform.Rotate(new Vector3(wheelRot, 0, 0));
                 }
 
             }

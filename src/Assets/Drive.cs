@@ -14,7 +14,7 @@ public class Drive : MonoBehaviour {
     private Rigidbody rg;
     float rot;
     GameObject[] wheels;
-    float pos;
+    float wheelRot;
     bool turn;
     //audio
     public AudioClip silnik;
@@ -257,8 +257,8 @@ public class Drive : MonoBehaviour {
         foreach (GameObject wheel in wheels)
         {
             //wheelowanie jakie takie
-            pos += 1;
-            wheel.transform.Rotate(new Vector3(pos, 0, 0));
+            wheelRot += 1;
+            wheel.transform.Rotate(new Vector3(wheelRot, 0, 0));
         }
     }
 

@@ -4,7 +4,7 @@ public class menager : MonoBehaviour
 {
 
     GameObject[] wheels;
-    float poss;
+    float wheelRot;
 
 
     void Start()
@@ -20,8 +20,8 @@ public class menager : MonoBehaviour
     {
         foreach (GameObject go in wheels)
         {
-            poss = poss + 1;
-            go.transform.Rotate(new Vector3(poss, 0, 0));
+            wheelRot = wheelRot + 1;
+            go.transform.Rotate(new Vector3(wheelRot, 0, 0));
         }
     }
 }

@@ -32,7 +32,7 @@ public class Menager : MonoBehaviour {
 	public bool showPo2;
 	public bool showmeta2;
 	public Text time;
-	float ob = 87; //  obrot kamery
+	float obrotKamery = 87; //  obrot kamery
 	bool escape = true;
 	public bool win;
 	float timer;
@@ -270,17 +270,17 @@ public class Menager : MonoBehaviour {
 		}
 
 		//obracanie kamerami
-		if (ob >= 25 && kamZnika) {
-			camer.transform.localRotation = Quaternion.Euler (ob, 0, 0);
-			came.transform.localRotation = Quaternion.Euler (ob, 0, 0);
-			came1.transform.localRotation = Quaternion.Euler (ob, 0, 0);
-			ob--;
+		if (obrotKamery >= 25 && kamZnika) {
+			camer.transform.localRotation = Quaternion.Euler (obrotKamery, 0, 0);
+			came.transform.localRotation = Quaternion.Euler (obrotKamery, 0, 0);
+			came1.transform.localRotation = Quaternion.Euler (obrotKamery, 0, 0);
+			obrotKamery--;
 
 		} 
 
-		else if (ob <= 25) {
+		else if (obrotKamery <= 25) {
 			let = true;
-			ob = 25;
+			obrotKamery = 25;
 			kamZnika = false;
 		}
 

@@ -104,8 +104,8 @@ public class Menager : MonoBehaviour {
 	public Text cameraYellow1;
 	bool camRedOrt1;
 
-	float rotateOrtRed=1;
-	float rotateOrtRed1=1;
+	float sizeOrtRed=1;
+	float sizeOrtRed1=1;
 
 	//the best time
 	public Text TheBest;
@@ -286,18 +286,18 @@ public class Menager : MonoBehaviour {
 
 
 		//przyblizanie kamer
-		if (camRedOrt && rotateOrtRed <= 10) {
-			ortRed.orthographicSize = rotateOrtRed;
-			rotateOrtRed += 0.1f;
-			ortRed2.orthographicSize = rotateOrtRed;
-			rotateOrtRed += 0.1f;
+		if (camRedOrt && sizeOrtRed <= 10) {
+			ortRed.orthographicSize = sizeOrtRed;
+			sizeOrtRed += 0.1f;
+			ortRed2.orthographicSize = sizeOrtRed;
+			sizeOrtRed += 0.1f;
 		}
 
-		if (camRedOrt1 && rotateOrtRed1 <= 10) {
-			ortRed1.orthographicSize = rotateOrtRed1;
-			rotateOrtRed1 += 0.1f;
-			ortRed3.orthographicSize = rotateOrtRed1;
-			rotateOrtRed1 += 0.1f;
+		if (camRedOrt1 && sizeOrtRed1 <= 10) {
+			ortRed1.orthographicSize = sizeOrtRed1;
+			sizeOrtRed1 += 0.1f;
+			ortRed3.orthographicSize = sizeOrtRed1;
+			sizeOrtRed1 += 0.1f;
 		}
 
 		//funkcje na cały czas
